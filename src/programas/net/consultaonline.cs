@@ -61,6 +61,7 @@ namespace GeneXus.Programs {
 		private void executePrivate( )
 		{
 			isStatic = false;
+			nGotPars = 1;
 			webExecute();
 		}
 
