@@ -12,7 +12,7 @@ gx.evt.post = function (eventName) {
 };
 gx.evt.onchange = function (control) {
 	var form = document.forms.MAINFORM, data = new URLSearchParams(new FormData(form));
-	data.set('_EventName', 'E' + control.id + '.ISVALID.');
+	data.set('_EventName', 'E' + control.id.toUpperCase() + '.ISVALID.');
 	fetch(form.action.replace('?', '?gxajaxEvt,'), { method: 'POST', body: data })
 		.then(function (response) { return response.json(); })
 		.then(function (answer) { if (answer.gxRedirect) location.href = answer.gxRedirect; });
