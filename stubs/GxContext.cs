@@ -2,6 +2,7 @@
 // System.Web's HttpContext.Current, written from what the project's objects call.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Script.Serialization;
 using GeneXus.Data;
@@ -295,9 +296,12 @@ namespace GeneXus.Http
 		public readonly Dictionary<String, String> Values = new Dictionary<String, String>();
 		public readonly Dictionary<String, Dictionary<String, String>> Props = new Dictionary<String, Dictionary<String, String>>();
 
+		// The page's variables (AV…) go to the client; the table's attributes (A<n>…), such as the receipt's
+		// FEHash, stay on the server.
 		public void ajax_rsp_assign_attri( String cmpContext, bool sendAjax, String name, String value )
 		{
-			Values[name] = value;
+			if ( ! Regex.IsMatch(name, "^A[0-9]") )
+				Values[name] = value;
 		}
 
 		public void ajax_rsp_assign_prop( String cmpContext, bool sendAjax, String control, String property, String value )
