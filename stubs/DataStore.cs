@@ -178,7 +178,8 @@ namespace GeneXus.Data.NTier
 		public DateTime getGXDate( int id ) { return Convert.ToDateTime(value(id)); }
 		public bool wasNull( int id ) { return reader.IsDBNull(id - 1); }
 
-		// The blob is written to the site's PublicTempStorage folder, named by its content; the path is returned.
+		// The blob is written to the site's PublicTempStorage folder, named by its content, unless it is there already;
+		// the path is returned.
 		public String getBLOBFile( int id )
 		{
 			byte[] blob = value(id) as byte[];
@@ -189,7 +190,8 @@ namespace GeneXus.Data.NTier
 			String file;
 			using ( SHA1 sha = SHA1.Create() )
 				file = Path.Combine(folder, BitConverter.ToString(sha.ComputeHash(blob)).Replace("-", ""));
-			File.WriteAllBytes(file, blob);
+			if ( ! File.Exists(file) || new FileInfo(file).Length != blob.Length )
+				File.WriteAllBytes(file, blob);
 			return file;
 		}
 	}
