@@ -1,20 +1,33 @@
 // Stand-in for the GeneXus .NET runtime: AES encryption of the session's key into the GX_SESSION_ID
 // cookie, written from what the project's objects call. Keys are 128 bits written as 32 hex digits.
 using System;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Web;
 
 namespace GeneXus.Encryption
 {
 	public class Crypto
 	{
-		static readonly String serverKey = GetEncryptionKey();
+		static readonly String serverKey = ServerKey(Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data", "ServerKey.config"));
 
-		// A new key each time the site starts.
+		// Made once for the site and kept in App_Data/ServerKey.config (ASP.NET serves no *.config), so that the
+		// cookies given before a restart still decrypt.
 		public static String GetServerKey( )
 		{
 			return serverKey;
+		}
+
+		static String ServerKey( String file )
+		{
+			if ( ! File.Exists(file) )
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(file));
+				File.WriteAllText(file, GetEncryptionKey());
+			}
+			return File.ReadAllText(file);
 		}
 
 		public static String GetEncryptionKey( )
