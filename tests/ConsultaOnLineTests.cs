@@ -60,8 +60,11 @@ namespace ConsultaOnLine.Tests
 			Assert.Equal(new[] {"219990000011", "A", "1234", "1500,50", "AB12CD"}, new[] {"vFEEMIRUCEMISOR", "vFEIDDOCSERIE", "vFEIDDOCNRO", "vFETOTMNTTOTAL", "vFEHASH"}.Select(id => Value(reply, id)));
 			Assert.Equal(40, Regex.Matches(reply.Body, "<option ").Count);
 			Assert.Contains("<option value=\"112\" selected>NC Factura</option>", reply.Body);
-			String logo = Regex.Match(reply.Body, "<img id=\"vEMPRESALOGO\" src=\"([^\"]*)\"").Groups[1].Value;
-			Assert.Equal(Logo, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", logo)));
+			String logo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", Regex.Match(reply.Body, "<img id=\"vEMPRESALOGO\" src=\"([^\"]*)\"").Groups[1].Value);
+			Assert.Equal(Logo, File.ReadAllBytes(logo));
+			// The logo is being sent to one browser while another opens the page.
+			using ( File.OpenRead(logo) )
+				Assert.Equal(200, site.Request("9001,0,0,,0,0.00,").Status);
 			Assert.Contains("id=\"TEXTBLOCK9\" class=\"TextBlock\" style=\";display:none;\"", reply.Body);
 			Assert.StartsWith("GX_SESSION_ID=", reply.Cookie);
 		}
@@ -90,6 +93,7 @@ namespace ConsultaOnLine.Tests
 		{
 			Reply reply = Post("", "EENTER.", "vFEHASH=AB12CX");
 			Assert.Equal(new[] {"Cod. de seguridad incorrecto"}, Messages(reply));
+			Assert.DoesNotContain("AB12CD34", reply.Body);
 			Assert.Empty(reply.Session);
 			Assert.Equal(new[] {"Comprobante incorrecto"}, Messages(Post("", "EENTER.", "vFEIDDOCNRO=9")));
 		}
@@ -118,6 +122,8 @@ namespace ConsultaOnLine.Tests
 			Assert.StartsWith("{\"gxValues\":{", reply.Body);
 			Assert.Contains("\"AV12FEIDDocNro\":\"9\"", reply.Body);
 			Assert.EndsWith("\"gxMessages\":[\"Comprobante incorrecto\"]}", reply.Body);
+			Assert.DoesNotContain("AB12CD34", Post("gxajaxEvt,", "EENTER.", "vFEHASH=AB12CX").Body);
+			Assert.StartsWith("{\"gxValues\":{", Site.Start().Request("gxajaxEvt,9001,0,0,,0,0.00,", "_EventName=EENTER.", cookie).Body);
 			reply = Post("gxajaxEvt,", "EVFECHADIGITADA.ISVALID.", Company9002.Concat(new[] {"vFECHADIGITADA=31/12/20"}).ToArray());
 			Assert.Equal(200, reply.Status);
 			Assert.EndsWith("\"gxRedirect\":\"" + Anterior + "\"}", reply.Body);

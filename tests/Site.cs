@@ -31,7 +31,13 @@ namespace ConsultaOnLine.Tests
 
 		public static Site Instance
 		{
-			get { return instance ?? (instance = (Site)ApplicationHost.CreateApplicationHost(typeof(Site), "/", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..")))); }
+			get { return instance ?? (instance = Start()); }
+		}
+
+		// The site started anew, in an application domain of its own.
+		public static Site Start( )
+		{
+			return (Site)ApplicationHost.CreateApplicationHost(typeof(Site), "/", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..")));
 		}
 
 		public void Sql( String sql )
