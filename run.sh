@@ -15,6 +15,8 @@ setup() {
 		apt-get update -qq
 		DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
 	fi
+	# a server killed with the machine can leave its socket lock behind, naming a PID still in the process table
+	su postgres -c "pg_isready -q" || rm -f /var/run/postgresql/.s.PGSQL.5432.lock
 	service postgresql start >/dev/null
 	until su postgres -c "pg_isready -q"; do sleep 1; done
 	su postgres -c "psql -q" <<'SQL'
@@ -33,7 +35,7 @@ start)
 	setup
 	dotnet build src/programas/net -v q -nologo
 	pkill -f fastcgi-mono-server4 || true
-	if [ -f /tmp/consultaonline-nginx.pid ]; then kill "$(cat /tmp/consultaonline-nginx.pid)" 2>/dev/null || true; sleep 1; fi
+	pkill -f "nginx -c /tmp/consultaonline-nginx.conf" && sleep 1
 	nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 >/tmp/consultaonline-mono.log 2>&1 &
 	cat >/tmp/consultaonline-nginx.conf <<CONF
 pid /tmp/consultaonline-nginx.pid;
